@@ -1,0 +1,11 @@
+using Kingdee.BOS;
+
+namespace Kingdee.K3.SCM.Core.SCP
+{
+    /// <summary>
+    /// Has no members.
+    /// </summary>
+    public class SCPData
+    {
+    }
+}
