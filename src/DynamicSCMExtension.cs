@@ -1,14 +1,11 @@
 using Kingdee.BOS.Core.CommonFilter;
 using Kingdee.BOS.Core.CommonFilter.PlugIn;
 using Kingdee.BOS.Core.DynamicForm;
-using Kingdee.BOS.Core.DynamicForm.PlugIn;
 using Kingdee.BOS.Core.List;
 using Kingdee.BOS.Core.Metadata;
 using Kingdee.BOS.Core.Metadata.ControlElement;
 using Kingdee.BOS.Core.Metadata.EntityElement;
 using Kingdee.BOS.Core.Metadata.FieldElement;
-using Kingdee.BOS.Core.Print;
-using Kingdee.BOS.Core.Print.PrintPlugIn;
 using Kingdee.BOS.Core.Report;
 using Kingdee.BOS.Orm.DataEntity;
 using Kingdee.BOS.Orm.Metadata.DataEntity;

@@ -1,9 +1,7 @@
 using Kingdee.BOS;
-using Kingdee.BOS.Core.Exception;
 using Kingdee.BOS.Log;
 using Kingdee.BOS.Orm.DataEntity;
 using Kingdee.BOS.Util;
-using Kingdee.K3.Core.CRE;
 
 
 namespace Kingdee.K3.SCM.Core.CRE

@@ -1,8 +1,5 @@
 using Kingdee.BOS;
 using Kingdee.BOS.Orm.DataEntity;
-using Kingdee.K3.Core.MFG.PPBom;
-using Kingdee.K3.Core.MFG.ENG;
-using Kingdee.BOS.Orm.Metadata.EntityElement;
 using System;
 
 namespace Kingdee.K3.SCM.Core.RPM

@@ -1,5 +1,4 @@
 using Kingdee.BOS;
-using Kingdee.BOS.Core.DynamicForm.PlugIn.Args;
 using Kingdee.BOS.Orm.DataEntity;
 
 namespace Kingdee.K3.SCM.Core.SAL

@@ -20,9 +20,6 @@ using Kingdee.BOS.Util;
 using Kingdee.BOS.Core.Metadata.FieldElement;
 using Kingdee.BOS.Core.DynamicForm;
 using Kingdee.BOS.Core.Metadata;
-using Kingdee.BOS.Core.BusinessFlow;
-using Kingdee.BOS.Core.DynamicForm.Operation;
-using Kingdee.BOS.Core.Metadata.ConvertElement.ServiceArgs;
 using Kingdee.BOS.Core.Validation;
 
 using Kingdee.K3.Core.SCM.PUR;
