@@ -57,7 +57,7 @@ namespace Kingdee.K3.SCM.Core.ALI
 
                 // When the call did not succeed, the inquiry is taken to exist unless the error
                 // code is 704, found by searching the raw text.
-                return ResponseText.Contains("errorCode\":704");
+                return !ResponseText.Contains("errorCode\":704");
             }
         }
 
