@@ -60,7 +60,7 @@ namespace Kingdee.K3.SCM.Core.Utils
                     {
                         foreach (var item in controlItems)
                         {
-                            view.StyleManager.SetEnabled(item, "FormLoad", false);
+                            view.StyleManager.SetEnabled(item, "FormLoad", true);
                             ControlAppearance ctrlType = view.LayoutInfo.GetControlAppearance(item);
                             if (ctrlType != null)
                             {

@@ -186,3 +186,36 @@ namespace Kingdee.BOS.Orm.Metadata.DataEntity
         }
     }
 }
+
+namespace Kingdee.BOS.App.Data
+{
+    using Kingdee.BOS.Orm.DataEntity;
+
+    /// <summary>
+    /// The stand-in's in-memory store of bills, by form id and primary key.
+    /// </summary>
+    public static class BillDataStore
+    {
+        private static readonly Dictionary<string, DynamicObject> bills = new Dictionary<string, DynamicObject>();
+
+        public static void Save(string formId, object pkValue, DynamicObject bill)
+        {
+            lock (bills)
+            {
+                bills[formId + "/" + pkValue] = bill;
+            }
+        }
+
+        /// <summary>
+        /// The stored bill, or null when none is stored under that key.
+        /// </summary>
+        public static DynamicObject Load(string formId, object pkValue)
+        {
+            lock (bills)
+            {
+                DynamicObject bill;
+                return bills.TryGetValue(formId + "/" + pkValue, out bill) ? bill : null;
+            }
+        }
+    }
+}
