@@ -133,6 +133,7 @@ namespace Example
                 row["Seq"] = i + 1;
                 row["MaterialId"] = NewMaterial(i + 1, names[i]);
                 row["MRPCloseStatus"] = "A";
+                row["ChangeFlag"] = "I";
                 row["IsStock"] = true;
                 SetQty(row, 10m);
                 rows.Add(row);
