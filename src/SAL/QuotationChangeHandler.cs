@@ -176,7 +176,7 @@ namespace Kingdee.K3.SCM.Core.SAL
                 "CreateDate",
                 "ModifierId",
                 "ModifierId_Id",
-                "MOdifyDate",
+                "ModifyDate",
                 "ApproverId",
                 "ApproverId_Id",
                 "ApproveDate"

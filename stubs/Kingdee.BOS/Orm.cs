@@ -9,6 +9,8 @@ namespace Kingdee.BOS.Orm.DataEntity
 {
     /// <summary>
     /// A data row of a DynamicObjectType, read and written by property name (case-insensitive).
+    /// A new row holds the default of each value-type property and an empty collection for each
+    /// collection property.
     /// </summary>
     public class DynamicObject
     {
@@ -17,9 +19,9 @@ namespace Kingdee.BOS.Orm.DataEntity
         public DynamicObject(DynamicObjectType dt)
         {
             DynamicObjectType = dt;
-            foreach (DynamicProperty p in dt.Properties.Where(p => p.ItemType != null))
+            foreach (DynamicProperty p in dt.Properties.Where(p => p.ItemType != null || p.PropertyType.IsValueType))
             {
-                values[p.Name] = new DynamicObjectCollection(p.ItemType);
+                values[p.Name] = p.ItemType != null ? new DynamicObjectCollection(p.ItemType) : Activator.CreateInstance(p.PropertyType);
             }
         }
 

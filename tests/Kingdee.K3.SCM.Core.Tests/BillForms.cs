@@ -10,7 +10,7 @@ namespace Kingdee.K3.SCM.Core.Tests
 {
     /// <summary>
     /// Builds bill forms and data for the change-bill tests. A property name starting with '@'
-    /// is a reference (a DynamicObject with its "_Id" twin).
+    /// is a reference (a DynamicObject with its "_Id" twin). PKIdX is a long, as on the host.
     /// </summary>
     internal static class BillForms
     {
@@ -27,7 +27,7 @@ namespace Kingdee.K3.SCM.Core.Tests
                 }
                 else
                 {
-                    type.RegisterSimpleProperty(p, typeof(object));
+                    type.RegisterSimpleProperty(p, p == "PKIdX" ? typeof(long) : typeof(object));
                 }
             }
             return type;

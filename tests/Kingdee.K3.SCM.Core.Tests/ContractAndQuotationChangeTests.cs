@@ -79,12 +79,13 @@ namespace Kingdee.K3.SCM.Core.Tests
         public void QuotationChange_RoundTripKeepsAuditFields()
         {
             string[] rowFields = { "Qty", "AllAmount", "ChangeFlag" };
-            string[] audit = { "ChangeStatus", "CreatorId_Id", "ApproverId_Id" };
+            string[] audit = { "ChangeStatus", "CreatorId_Id", "ApproverId_Id", "ModifyDate" };
             BusinessInfo quotationInfo = Form("SAL_QUOTATION", audit, Entry("SAL_QUOTATIONENTRY", rowFields), Entry("SAL_QUOTATIONFIN", "BillAllAmount"));
             BusinessInfo changeInfo = Form("SAL_QUOTATIONCHANGE", audit.Concat(new[] { "PKIdX", "BillTypeIdX" }).ToArray(),
                 Entry("SAL_QUOTATIONENTRY", rowFields.Concat(new[] { "PKIdX", "ChangeType" }).ToArray()), Entry("SAL_QUOTATIONFIN", "PKIdX", "BillAllAmount"));
             DynamicObject quotation = Bill(quotationInfo, 1, "BJ1");
             quotation["CreatorId_Id"] = 3L;
+            quotation["ModifyDate"] = new DateTime(2026, 11, 2);
             for (int i = 1; i <= 3; i++)
             {
                 AddRow(quotation, "SAL_QUOTATIONENTRY", "Id", 10L + i, "Qty", 1m, "AllAmount", 10m * i);
@@ -98,8 +99,10 @@ namespace Kingdee.K3.SCM.Core.Tests
             Assert.Equal("BJ1_V001", change["BillNo"]);
             Assert.Equal("Standard", change["BillTypeIdX"]);
             Assert.Null(change["CreatorId_Id"]);
+            Assert.Null(change["ModifyDate"]);
 
             change["CreatorId_Id"] = 8L;
+            change["ModifyDate"] = new DateTime(2026, 12, 12);
             Rows(change, "SAL_QUOTATIONENTRY")[0]["AllAmount"] = 15m;
             Rows(change, "SAL_QUOTATIONENTRY")[1]["ChangeType"] = "D";
             AddRow(change, "SAL_QUOTATIONENTRY", "PKIdX", 0L, "Qty", 1m, "AllAmount", 5m);
@@ -110,6 +113,7 @@ namespace Kingdee.K3.SCM.Core.Tests
             Assert.Equal(new object[] { 1, 2, 3 }, rows.Select(r => r["Seq"]));
             Assert.Equal(50m, Rows(quotation, "SAL_QUOTATIONFIN")[0]["BillAllAmount"]);
             Assert.Equal(3L, quotation["CreatorId_Id"]);
+            Assert.Equal(new DateTime(2026, 11, 2), quotation["ModifyDate"]);
             Assert.Equal("C", quotation["DocumentStatus"]);
 
             handler.UpdateChangeFlagToChangedWhenActive(quotation);

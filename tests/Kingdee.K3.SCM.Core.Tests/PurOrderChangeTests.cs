@@ -85,7 +85,7 @@ namespace Kingdee.K3.SCM.Core.Tests
             changeRows[0]["Qty"] = 15m;
             changeRows[0]["AllAmount"] = 30m;
             changeRows[1]["ChangeType"] = "C";
-            AddRow(change, "POOrderEntry", "PKIdX", 0L, "MaterialId", Ref(4), "Qty", 5m, "AllAmount", 10m);
+            AddRow(change, "POOrderEntry", "MaterialId", Ref(4), "Qty", 5m, "AllAmount", 10m);
             change["ChangeReason"] = "more bolts";
             WriteBack(order, change);
 
