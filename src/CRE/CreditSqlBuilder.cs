@@ -228,9 +228,9 @@ namespace Kingdee.K3.SCM.Core.CRE
                 sqlBuilder.AppendLine(" WHERE " + this.FilterClauseString);  //当value是null时，过滤条件无意义
             }
             // Rows with a null entry key come from headers that have no entries in the outer join,
-            // and they are dropped. This line is appended after a WHERE clause.
+            // and they are dropped. The condition opens the WHERE clause when no other was written.
             string entryPk = GetEntryPkFieldName();
-            sqlBuilder.AppendLine(string.Format(" AND {0} is not null ", entryPk));
+            sqlBuilder.AppendLine(string.Format(" {0} {1} is not null ", string.IsNullOrEmpty(this.WhereConditionString) && string.IsNullOrEmpty(this.FilterClauseString) ? "WHERE" : "AND", entryPk));
             return sqlBuilder.ToString();
         }
 
@@ -261,7 +261,7 @@ namespace Kingdee.K3.SCM.Core.CRE
                 sqlBuilder.AppendLine(" WHERE " + this.FilterClauseString);  //当value是null时，过滤条件无意义
             }
             string entryPk = GetEntryPkFieldName();
-            sqlBuilder.AppendLine(string.Format(" AND {0} is not null ", entryPk));
+            sqlBuilder.AppendLine(string.Format(" {0} {1} is not null ", string.IsNullOrEmpty(this.WhereConditionString) && string.IsNullOrEmpty(this.FilterClauseString) ? "WHERE" : "AND", entryPk));
             return sqlBuilder.ToString();
         }
 
@@ -312,7 +312,7 @@ namespace Kingdee.K3.SCM.Core.CRE
                 sqlBuilder.AppendLine(" WHERE " + this.FilterClauseString);  //当value是null时，过滤条件无意义
             }
             // The same non-null entry key restriction applies as in the credit queries.
-            sqlBuilder.AppendLine(string.Format(" AND {0} is not null ", entryPk));
+            sqlBuilder.AppendLine(string.Format(" {0} {1} is not null ", string.IsNullOrEmpty(this.WhereConditionString) && string.IsNullOrEmpty(this.FilterClauseString) ? "WHERE" : "AND", entryPk));
             return sqlBuilder.ToString();
         }
 

@@ -143,6 +143,9 @@ namespace Kingdee.K3.SCM.Core.Tests
             Assert.Contains(" WHERE a=1" + Environment.NewLine + " AND (b=2 or c=3)" + Environment.NewLine + " AND t2.FENTRYID is not null", both);
             Assert.Contains(" WHERE a=1" + Environment.NewLine + " AND t2.FENTRYID is not null", whereOnly);
             Assert.Contains(" WHERE b=2" + Environment.NewLine + " AND t2.FENTRYID is not null", filterOnly);
+            Assert.EndsWith("t3.FID WHERE t2.FENTRYID is not null " + Environment.NewLine, MakeBuilder(MakeSetting()).BuildCreditQuery("1"));
+            Assert.EndsWith("t3.FID WHERE t2.FENTRYID is not null " + Environment.NewLine, MakeBuilder(MakeSetting()).BuildCreditQuery("-1", true));
+            Assert.EndsWith("t3.FID WHERE t2.FENTRYID is not null " + Environment.NewLine, MakeBuilder(MakeSetting()).clearBuildCreditQuery());
         }
 
         [Fact]
