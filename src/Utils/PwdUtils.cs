@@ -1,5 +1,6 @@
 using Kingdee.BOS.Util;
 using System;
+using System.Linq;
 using System.Text;
 
 namespace Kingdee.K3.SCM.Core.Utils
@@ -24,7 +25,7 @@ namespace Kingdee.K3.SCM.Core.Utils
                 cipherBytes[i * 3 + 1] = byt;
                 cipherBytes[i * 3 + 2] = Convert.ToByte(b1 & byt & 0xf0);
             }
-            string result = Encoding.BigEndianUnicode.GetString(cipherBytes, 0, cipherBytes.Length);
+            string result = new string(Enumerable.Range(0, cipherBytes.Length / 2).Select(i => (char)(cipherBytes[i * 2] << 8 | cipherBytes[i * 2 + 1])).ToArray());
             return result;
         }
 
@@ -34,7 +35,7 @@ namespace Kingdee.K3.SCM.Core.Utils
             {
                 return proclaimText;
             }
-            byte[] cipherBytes = Encoding.BigEndianUnicode.GetBytes(proclaimText);
+            byte[] cipherBytes = proclaimText.SelectMany(c => new[] { (byte)(c >> 8), (byte)c }).ToArray();
             int cipherLength = cipherBytes.Length;
 
             int plainLength = cipherLength / 3;

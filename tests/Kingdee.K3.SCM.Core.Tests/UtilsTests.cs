@@ -21,6 +21,8 @@ namespace Kingdee.K3.SCM.Core.Tests
 
             Assert.NotEqual("Secret#2026", cipher);
             Assert.Equal("Secret#2026", PwdUtils.DecryptText(cipher));
+            Assert.Equal("Müller-Straße", PwdUtils.DecryptText(PwdUtils.EncryptText("Müller-Straße")));
+            Assert.Equal("\u4B00E\u4140", PwdUtils.EncryptText("A"));
             Assert.Equal(" ", PwdUtils.EncryptText(" "));
             Assert.Null(PwdUtils.DecryptText(null));
         }
