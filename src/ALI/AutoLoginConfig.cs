@@ -9,11 +9,12 @@ namespace Kingdee.K3.SCM.Core.ALI
     {
         /// <summary>
         /// Target and the three system parameters are copied into Params at construction, and each
-        /// becomes a hidden form field in the auto-login page.
+        /// becomes a hidden form field in the auto-login page, which posts to the platform address.
         /// </summary>
-        public AutoLoginConfig(AutoLoginTargetUrl target, RequestSystemParams systemParams)
+        public AutoLoginConfig(AutoLoginTargetUrl target, string address, RequestSystemParams systemParams)
         {
             Target = target;
+            Address = address;
             SysParams = systemParams;
 
             // The enum's name is sent, not its numeric value.
@@ -27,6 +28,11 @@ namespace Kingdee.K3.SCM.Core.ALI
         /// 目标转向的页面枚举
         /// </summary>
         public AutoLoginTargetUrl Target;
+
+        /// <summary>
+        /// 平台地址
+        /// </summary>
+        public string Address = string.Empty;
 
         /// <summary>
         /// 当前请求的系统参数

@@ -79,8 +79,6 @@ namespace Kingdee.K3.SCM.Core.ALI
                 StringBuilder builder = new StringBuilder();
                 builder.Append(BasePath);
                 int index = 0;
-                // Keys and values are appended without URL encoding, so values containing '&', '='
-                // or spaces change the query.
                 foreach (KeyValuePair<string, string> p in QueryString)
                 { 
                     // The first pair is preceded by '?' and every later pair by '&'.
@@ -91,7 +89,7 @@ namespace Kingdee.K3.SCM.Core.ALI
                     }else
                         builder.Append("&");
 
-                    builder.Append(p.Key + "=" + p.Value); 
+                    builder.Append(Uri.EscapeDataString(p.Key) + "=" + Uri.EscapeDataString(p.Value ?? string.Empty)); 
                 }
                 return builder.ToString();
             }

@@ -100,8 +100,8 @@ namespace Kingdee.K3.SCM.Core.ALI
                         </script>
                         <body onload='submitForm();'>");
 
-            // The form action is a fixed address, independent of the configured platform address.
-            sb.AppendFormat("<form id='formId' method='post' action='{0}'>", @"http://203.0.113.10:8086/purchase/openapi/param/1/com.kingdee.purchase.openapi/autologin");
+            // The form action is the auto-login method on the configured platform address.
+            sb.AppendFormat("<form id='formId' method='post' action='{0}'>", new RequestConfig(AliOpenAPI.AutoLogin, config.Address, config.SysParams).BasePath);
             sb.AppendLine();
             if (config.Params != null && config.Params.Count > 0)
             {

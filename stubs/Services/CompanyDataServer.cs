@@ -14,6 +14,8 @@ namespace ReplacementServices
     {
         public const int NotFoundCode = 1002;
 
+        public const string CompanyListPath = "/api/company/list.action";
+
         private readonly string clientId;
         private readonly string secret;
         private readonly List<string> companies;
@@ -27,9 +29,14 @@ namespace ReplacementServices
 
         /// <summary>
         /// Takes clientId, timestamp, sign and name; answers the companies whose name contains it.
+        /// Any other path, the licence query among them, is refused.
         /// </summary>
         protected override string Answer(string path, NameValueCollection query, NameValueCollection form)
         {
+            if (path != CompanyListPath)
+            {
+                return "response_error:[unknown path]";
+            }
             if (form["clientId"] != clientId || !string.Equals(form["sign"], Sign(form["timestamp"], clientId, secret), StringComparison.OrdinalIgnoreCase))
             {
                 return "response_error:[invalid sign]";

@@ -47,13 +47,15 @@ namespace Kingdee.K3.SCM.Core.Tests
             RequestManagement.PostImportOrg(Config(AliOpenAPI.ImportOrg));
             RequestConfig config = Config(AliOpenAPI.PublishQueryPrice);
             config.AddParam("subject", "bolts");
+            config.AddParam("contactPhone", "+86 21 A&B=C #1");
 
             QueryPriceResult result = RequestManagement.PostQueryPrice(config);
 
             Assert.True(result.IsSuccess);
             Assert.Equal(AliConst.TipPublishSuccess, result.DetailMessage);
             Assert.Equal("bolts", platform.GetInquiry(result.ResponseBillId)["subject"]);
-            Assert.Equal(platform.Url + "/param/1/com.kingdee.purchase.openapi/buyoffer.postBuyOffer?enterpriseid=10001&userid=7&orgunitid=1&subject=bolts", config.Path);
+            Assert.Equal("+86 21 A&B=C #1", platform.GetInquiry(result.ResponseBillId)["contactPhone"]);
+            Assert.Equal(platform.Url + "/param/1/com.kingdee.purchase.openapi/buyoffer.postBuyOffer?enterpriseid=10001&userid=7&orgunitid=1&subject=bolts&contactPhone=%2B86%2021%20A%26B%3DC%20%231", config.Path);
         }
 
         [Fact]
@@ -141,11 +143,12 @@ namespace Kingdee.K3.SCM.Core.Tests
         [Fact]
         public void GetAutoLoginWebContent_PostsParamsAsHiddenInputs()
         {
-            AutoLoginConfig config = new AutoLoginConfig(AutoLoginTargetUrl.RECEIVE_QUOTATION_LIST, new RequestSystemParams("10001", "7", "1"));
+            AutoLoginConfig config = new AutoLoginConfig(AutoLoginTargetUrl.RECEIVE_QUOTATION_LIST, platform.Url, new RequestSystemParams("10001", "7", "1"));
             config.AddParam(AliConst.Key_UserId, "8");
 
             string page = RequestManagement.GetAutoLoginWebContent(config);
 
+            Assert.Contains("<form id='formId' method='post' action='" + platform.Url + "/param/1/com.kingdee.purchase.openapi/autologin'>", page);
             Assert.Contains("<input type='hidden' name='targetUrlEnum' value='RECEIVE_QUOTATION_LIST' />", page);
             Assert.Contains("<input type='hidden' name='userid' value='8' />", page);
             Assert.Contains("onload='submitForm();'", page);

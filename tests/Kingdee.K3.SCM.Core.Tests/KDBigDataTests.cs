@@ -41,7 +41,7 @@ namespace Kingdee.K3.SCM.Core.Tests
         }
 
         [Fact]
-        public void PostRequestByDict_BadSignIsErrorReply()
+        public void PostRequestByDict_BadSignOrOtherPathIsErrorReply()
         {
             using (CompanyDataServer server = new CompanyDataServer("client-1", "s3cret", new[] { "Beta Trading Ltd" }))
             {
@@ -51,6 +51,9 @@ namespace Kingdee.K3.SCM.Core.Tests
 
                 Assert.Equal(1, (int)reply["response_error"]);
                 Assert.Equal("invalid sign", (string)reply["message"]);
+                JObject licence = KDRequestHelper.PostRequestByDict(server.Url + IntelligenceDataLicenseRequest.PATH_SEGMENT, SignedQuery("Beta"));
+                Assert.Equal(1, (int)licence["response_error"]);
+                Assert.Equal("unknown path", (string)licence["message"]);
             }
         }
 
