@@ -163,6 +163,15 @@ namespace Kingdee.K3.SCM.Core.CRE
             return entryPkFullFileName;
         }
         /// <summary>
+        /// The condition that drops headers with no entries: it opens the WHERE clause when neither a
+        /// where condition nor a filter was written, and is joined with AND otherwise.
+        /// </summary>
+        private string GetEntryPkNotNullCondition(string entryPk)
+        {
+            bool hasWhere = !string.IsNullOrEmpty(this.WhereConditionString) || !string.IsNullOrEmpty(this.FilterClauseString);
+            return string.Format(" {0} {1} is not null ", hasWhere ? "AND" : "WHERE", entryPk);
+        }
+        /// <summary>
         /// 得到显示的字段的表达式
         /// </summary>
         /// <param name="fieldKey"></param>
@@ -228,9 +237,9 @@ namespace Kingdee.K3.SCM.Core.CRE
                 sqlBuilder.AppendLine(" WHERE " + this.FilterClauseString);  //当value是null时，过滤条件无意义
             }
             // Rows with a null entry key come from headers that have no entries in the outer join,
-            // and they are dropped. The condition opens the WHERE clause when no other was written.
+            // and they are dropped.
             string entryPk = GetEntryPkFieldName();
-            sqlBuilder.AppendLine(string.Format(" {0} {1} is not null ", string.IsNullOrEmpty(this.WhereConditionString) && string.IsNullOrEmpty(this.FilterClauseString) ? "WHERE" : "AND", entryPk));
+            sqlBuilder.AppendLine(GetEntryPkNotNullCondition(entryPk));
             return sqlBuilder.ToString();
         }
 
@@ -261,7 +270,7 @@ namespace Kingdee.K3.SCM.Core.CRE
                 sqlBuilder.AppendLine(" WHERE " + this.FilterClauseString);  //当value是null时，过滤条件无意义
             }
             string entryPk = GetEntryPkFieldName();
-            sqlBuilder.AppendLine(string.Format(" {0} {1} is not null ", string.IsNullOrEmpty(this.WhereConditionString) && string.IsNullOrEmpty(this.FilterClauseString) ? "WHERE" : "AND", entryPk));
+            sqlBuilder.AppendLine(GetEntryPkNotNullCondition(entryPk));
             return sqlBuilder.ToString();
         }
 
@@ -312,7 +321,7 @@ namespace Kingdee.K3.SCM.Core.CRE
                 sqlBuilder.AppendLine(" WHERE " + this.FilterClauseString);  //当value是null时，过滤条件无意义
             }
             // The same non-null entry key restriction applies as in the credit queries.
-            sqlBuilder.AppendLine(string.Format(" {0} {1} is not null ", string.IsNullOrEmpty(this.WhereConditionString) && string.IsNullOrEmpty(this.FilterClauseString) ? "WHERE" : "AND", entryPk));
+            sqlBuilder.AppendLine(GetEntryPkNotNullCondition(entryPk));
             return sqlBuilder.ToString();
         }
 
