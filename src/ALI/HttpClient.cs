@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.Net;
 
@@ -6,7 +7,7 @@ namespace Kingdee.K3.SCM.Core.ALI
     /// <summary>
     /// 标准请求阿里平台的Http应用
     /// </summary>
-    public class HttpClient
+    public class HttpClient : IDisposable
     {
         /// <summary>
         /// 内部使用的核心类
@@ -121,5 +122,15 @@ namespace Kingdee.K3.SCM.Core.ALI
         }
 
         #endregion
+
+        /// <summary>
+        /// Closes the reader, the stream and the response, where they were opened.
+        /// </summary>
+        public void Dispose()
+        {
+            responseStreamReader?.Dispose();
+            responseStream?.Dispose();
+            response?.Close();
+        }
     }
 }

@@ -201,9 +201,9 @@ namespace Kingdee.K3.SCM.Core.ALI
         /// </summary>
         public RequestConfig(string apiMethod, string address)
         {
-            // This overload leaves Address empty, so Path starts with "/" and carries no system
-            // parameters.
+            // This overload carries no system parameters.
             APIMethod = apiMethod;
+            Address = address;
         }
 
         /// <summary>

@@ -21,7 +21,7 @@ namespace Kingdee.K3.SCM.Core.ALI
         {
             // Constructing the client can already throw for a malformed path, and that happens
             // outside the try block.
-            HttpClient httpClient = new HttpClient(config);
+            using HttpClient httpClient = new HttpClient(config);
             try
             {
                 return new QueryPriceResult(httpClient.ResponseText);
@@ -45,7 +45,7 @@ namespace Kingdee.K3.SCM.Core.ALI
         /// <returns>请求结果</returns>
         public static ImportOrgResult PostImportOrg(RequestConfig config)
         {
-            HttpClient httpClient = new HttpClient(config);
+            using HttpClient httpClient = new HttpClient(config);
             try
             {
                 return new ImportOrgResult(httpClient.ResponseText);
@@ -66,7 +66,7 @@ namespace Kingdee.K3.SCM.Core.ALI
         /// <returns>请求结果</returns>
         public static QuoteResult GetQuoteData(RequestConfig config)
         {
-            HttpClient httpClient = new HttpClient(config);
+            using HttpClient httpClient = new HttpClient(config);
             try
             {
                 return new QuoteResult(httpClient.ResponseText);

@@ -26,9 +26,13 @@ namespace Kingdee.K3.SCM.Core.ALI
             }
 
             // The quote list is cut out between the first '[' and the last ']'; text with no
-            // brackets makes Substring throw.
+            // list, such as an empty or error response, adds nothing.
             int sIndex = resposeText.IndexOf("[");//截取报价单主表
             int lIndex = resposeText.LastIndexOf("]");
+            if (sIndex < 0 || lIndex < sIndex)
+            {
+                return;
+            }
             string quoteListJson = resposeText.Substring(sIndex, lIndex - sIndex + 1);
 
             JSONArray quoteListObj = StringUtils.ToJSONArray(quoteListJson);

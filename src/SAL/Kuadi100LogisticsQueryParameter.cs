@@ -13,7 +13,7 @@ namespace Kingdee.K3.SCM.Core.SAL
         /// <summary>
         /// 接口地址
         /// </summary>
-        public const string REQUEST_URL = "http://poll.kuaidi100.com/poll/query.do";
+        public const string REQUEST_URL = "https://poll.kuaidi100.com/poll/query.do";
 
         /// <summary>
         /// 用户账号

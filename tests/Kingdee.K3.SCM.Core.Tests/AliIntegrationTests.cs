@@ -163,7 +163,7 @@ namespace Kingdee.K3.SCM.Core.Tests
 
             Assert.EndsWith("/m?enterpriseid=1&userid=2&orgunitid=3&b=x", config.Path);
             Assert.Equal("2", config.Value_UserId);
-            Assert.Equal("/param/1/com.kingdee.purchase.openapi/m", new RequestConfig("m", "ignored").Path);
+            Assert.Equal("http://platform.invalid/param/1/com.kingdee.purchase.openapi/m", new RequestConfig("m", "http://platform.invalid").Path);
         }
 
         [Fact]
