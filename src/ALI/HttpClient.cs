@@ -124,12 +124,11 @@ namespace Kingdee.K3.SCM.Core.ALI
         #endregion
 
         /// <summary>
-        /// Closes the reader, the stream and the response, where they were opened.
+        /// Closes the reader, and with it the stream, and the response, where they were opened.
         /// </summary>
         public void Dispose()
         {
             responseStreamReader?.Dispose();
-            responseStream?.Dispose();
             response?.Close();
         }
     }
