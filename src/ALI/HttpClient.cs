@@ -61,7 +61,7 @@ namespace Kingdee.K3.SCM.Core.ALI
             {
                 if (responseStream == null)
                 {
-                    responseStream = Response.GetResponseStream() as Stream;
+                    responseStream = Response.GetResponseStream();
                 }
 
                 return responseStream;

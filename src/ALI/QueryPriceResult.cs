@@ -120,12 +120,12 @@ namespace Kingdee.K3.SCM.Core.ALI
                 {
                     // Not authorised is checked before not uploaded, so when both codes appear the
                     // authorisation message is shown.
-                    if (IsOrgNotAuthorize != null && (bool)IsOrgNotAuthorize && IsOrgNotAuthorize != null)
+                    if (IsOrgNotAuthorize == true)
                     {
                         return AliConst.TipOrgNotAuthorize;
                     }
 
-                    if (IsOrgNotUpload != null && (bool)IsOrgNotUpload && IsOrgNotUpload != null)
+                    if (IsOrgNotUpload == true)
                     {
                         return AliConst.TipOrgNotUpload;
                     }
