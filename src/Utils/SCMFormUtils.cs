@@ -150,8 +150,8 @@ namespace Kingdee.K3.SCM.Core.Utils
         public static IDynamicFormView GetBillView(Context ctx, FormMetadata meta, object pkId = null)
         {
             BusinessInfo info = meta.BusinessInfo;
-            Form form = info.GetForm() as Form;
-            bool isAddNew = (pkId != null && pkId.ToString() != "0" && !string.IsNullOrWhiteSpace(pkId.ToString())) ? false : true;
+            Form form = info.GetForm();
+            bool isAddNew = !(pkId != null && pkId.ToString() != "0" && !string.IsNullOrWhiteSpace(pkId.ToString()));
 
             BillOpenParameter openParam = new BillOpenParameter(form.Id, null);
             openParam.CreateFrom = CreateFrom.Default;
@@ -168,9 +168,9 @@ namespace Kingdee.K3.SCM.Core.Utils
 
             Type type = Type.GetType("Kingdee.BOS.Web.Import.ImportBillView,Kingdee.BOS.Web");
             IDynamicFormView BillView = (IDynamicFormView)Activator.CreateInstance(type);
-            IBillViewService ibll = BillView as IBillViewService;
-            ibll.Initialize(openParam, provider);
-            ibll.LoadData();
+            IBillViewService billViewService = BillView as IBillViewService;
+            billViewService.Initialize(openParam, provider);
+            billViewService.LoadData();
             return BillView;
         }
 
