@@ -103,7 +103,7 @@ namespace Kingdee.K3.SCM.Core.PUR
                 Version = Convert.ToString(OrderData["VersionNo"]),
                 ChangerId = Convert.ToInt64(OrderData["ChangerId_Id"]),
                 ChangeReason = Convert.ToString(OrderData["ChangeReason"]),
-                ChangeDate = (OrderData["ChangeDate"]) as DateTime?,
+                ChangeDate = OrderData["ChangeDate"] as DateTime?,
                 ActiveStatus = activeStatus,
                 JsonData = SerializeDynamicObjectToJsonString(orderBusinessInfo, OrderData)
             };
@@ -116,7 +116,7 @@ namespace Kingdee.K3.SCM.Core.PUR
             {
                 return;
             }
-            DynamicObjectCollection dycContractEntry = (dyContractData["ContractEntry"]) as DynamicObjectCollection;
+            DynamicObjectCollection dycContractEntry = dyContractData["ContractEntry"] as DynamicObjectCollection;
             foreach (DynamicObject drContractEntry in dycContractEntry)
             {
                 drContractEntry["ChangeFlag"] = Kingdee.K3.Core.SCM.PUR.PurchaseOrderChangeFlagEnum.ChangeFlag.Changed;
@@ -134,7 +134,7 @@ namespace Kingdee.K3.SCM.Core.PUR
                 return;
             }
             bool isAllClosed = true;
-            DynamicObjectCollection dycContractEntry = (dyContractData["ContractEntry"]) as DynamicObjectCollection;
+            DynamicObjectCollection dycContractEntry = dyContractData["ContractEntry"] as DynamicObjectCollection;
             foreach (DynamicObject drContractEntry in dycContractEntry)
             {
                 // The contract is closed ("B") only when every line's MRPCloseStatus is "B". A
@@ -177,7 +177,7 @@ namespace Kingdee.K3.SCM.Core.PUR
                 return;
             }
 
-            DynamicObjectCollection dycContractEntry = (dyContractData["ContractEntry"]) as DynamicObjectCollection;
+            DynamicObjectCollection dycContractEntry = dyContractData["ContractEntry"] as DynamicObjectCollection;
 
             // Terminate and cancel-terminate lists are filled by DealForCollectionData, so this
             // must run after the write-back. If an id is in both lists, the cancel wins because it
@@ -287,7 +287,7 @@ namespace Kingdee.K3.SCM.Core.PUR
                     {
                         #region 明细字段赋值
                         //如果是多选基础资料字段
-                        if (CheckPropertyIsFieldType<MulBaseDataField>(pty.Name) || CheckPropertyIsFieldType<MulAssistantField>((pty.Name)))
+                        if (CheckPropertyIsFieldType<MulBaseDataField>(pty.Name) || CheckPropertyIsFieldType<MulAssistantField>(pty.Name))
                         {
                             DynamicObjectCollection dycOrigValue = originalData[pty.Name] as DynamicObjectCollection;
                             DynamicObjectCollection dycNewValue = newData[pty.Name] as DynamicObjectCollection;
@@ -854,7 +854,7 @@ namespace Kingdee.K3.SCM.Core.PUR
                     // Other ID-like fields are kept both as the X copy and as the value itself.
                     newData[pty.Name + "X"] = originalData[pty.Name];
                     newData[pty.Name] = originalData[pty.Name];
-                    break; ;
+                    break;
             }
         }
 
