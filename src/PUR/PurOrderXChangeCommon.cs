@@ -384,8 +384,8 @@ namespace Kingdee.K3.SCM.Core.PUR
             // call. It requires orderBusinessInfo to be set by then.
             if (_propertyList == null)
             {
-                var tt = _orderBusinessInfo.GetFieldList().Where(p => p is MulAssistantField).ToList();
-                _propertyList = tt == null ? new List<DynamicProperty>() : tt.Select(p => p.DynamicProperty).ToList();
+                var fields = _orderBusinessInfo.GetFieldList().Where(p => p is MulAssistantField).ToList();
+                _propertyList = fields == null ? new List<DynamicProperty>() : fields.Select(p => p.DynamicProperty).ToList();
             }
             if (originalData == null)
             {
@@ -419,8 +419,7 @@ namespace Kingdee.K3.SCM.Core.PUR
                         if (StringUtils.EqualsIgnoreCase(pty.Name, "Id") ||
                             (isWriteBackPO && StringUtils.EqualsIgnoreCase(pty.Name, "FEntryId")) ||
                             (isWriteBackPO && StringUtils.EqualsIgnoreCase(pty.Name, "FDetailId")) ||
-                            (!isWriteBackPO && newProperties.ContainsKey(pty.Name + "X")) ||
-                           false)
+                            (!isWriteBackPO && newProperties.ContainsKey(pty.Name + "X")))
                         {
                             //处理明细ID
                             SetSpecialOldFieldValue(newData, originalData, isWriteBackPO, pty);
@@ -546,12 +545,12 @@ namespace Kingdee.K3.SCM.Core.PUR
                 return;
             }
             //先处理单体
-            decimal billAmount = new decimal(0);
-            decimal billTaxAmount = new decimal(0);
-            decimal billAllAmount = new decimal(0);
-            decimal billAmount_LC = new decimal(0);
-            decimal billTaxAmount_LC = new decimal(0);
-            decimal billAllAmount_LC = new decimal(0);
+            decimal billAmount = 0m;
+            decimal billTaxAmount = 0m;
+            decimal billAllAmount = 0m;
+            decimal billAmount_LC = 0m;
+            decimal billTaxAmount_LC = 0m;
+            decimal billAllAmount_LC = 0m;
             long id = 0;
             DynamicObjectCollection dycMatEntry = newData["POOrderEntry"] as DynamicObjectCollection;
             DynamicObjectCollection dycInstallment = newData["FIinstallment"] as DynamicObjectCollection;
@@ -669,8 +668,7 @@ namespace Kingdee.K3.SCM.Core.PUR
             // total.
             if (!isPrepayment)
             {
-                rowIndex = 0;
-                decimal installRate = new decimal(0);
+                decimal installRate = 0m;
                 rowIndex = dycInstallment.Count - 1;
                 for (; rowIndex >= 0; rowIndex--)
                 {
@@ -678,14 +676,14 @@ namespace Kingdee.K3.SCM.Core.PUR
                     installRate = Convert.ToDecimal(dycInstallment[rowIndex]["YFRATIO"]);
                     // Plan rows with a ratio of zero or less are dropped before amounts are
                     // spread. The loop runs backwards so RemoveAt does not skip rows.
-                    if (installRate <= new decimal(0))
+                    if (installRate <= 0m)
                     {
                         dycInstallment.RemoveAt(rowIndex);
                     }
                 }
 
                 rowIndex = 0;
-                installRate = new decimal(0);
+                installRate = 0m;
                 // The last row takes whatever remains rather than its own ratio. For a total of
                 // 100 with ratios 30, 30, 30, the rows get 30, 30 and 40, so the plan always sums
                 // exactly to billAllAmount.
