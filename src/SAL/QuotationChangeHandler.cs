@@ -389,24 +389,24 @@ namespace Kingdee.K3.SCM.Core.SAL
             }
 
             // 步骤二：添加新增的明细数据
-            long vTmp = -100;
+            long pkIdX = -100;
             {
-                long seqTemp = 0;
+                long index = 0;
                 foreach (DynamicObject origItem in dycOrigValue)
                 {
 
                     if (!origItem.GetDataEntityType().Properties.ContainsKey("PKIdX"))
                     {
-                        seqTemp = dycOrigValue.IndexOf(origItem);
+                        index = dycOrigValue.IndexOf(origItem);
                     }
                     else
                     {
                         // A null PKIdX keeps the previous row's value.
-                        vTmp = origItem["PKIdX"] != null ? Convert.ToInt64(origItem["PKIdX"]) : vTmp;
+                        pkIdX = origItem["PKIdX"] != null ? Convert.ToInt64(origItem["PKIdX"]) : pkIdX;
                     }
-                    // V = 0 || index>采购订单第一次提交行数  才添加
-                    // 此判断对于价税计划单据体不影响。 价税计划的 PKIdX 为0  index > 采购订单第一次提交行数 seqTemp ！=0
-                    if (vTmp == 0 || seqTemp >= dycNewValue.Count)
+                    // pkIdX = 0 || index>采购订单第一次提交行数  才添加
+                    // 此判断对于价税计划单据体不影响。 价税计划的 PKIdX 为0  index > 采购订单第一次提交行数 index ！=0
+                    if (pkIdX == 0 || index >= dycNewValue.Count)
                     {
                         DynamicObject newRowItem = new DynamicObject(dycNewValue.DynamicCollectionItemPropertyType);
                         // Added rows get a null entry filter. Every nested collection of the new
