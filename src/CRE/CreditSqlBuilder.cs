@@ -139,18 +139,18 @@ namespace Kingdee.K3.SCM.Core.CRE
             // field's table replaces it when that field is in the query. Otherwise the date
             // field's table is used, if that field is present.
             string mainPkFieldFullFieldName = this.QueryInfo.Businessinfo.GetEntity(0).EntryPkFieldName;
-            SelectField sf = this.QueryInfo.GetSelectField(this.creditsetting.BillTypeIdFieldKey);
-            if (ObjectUtils.IsNullOrEmpty(sf))
+            SelectField billTypeField = this.QueryInfo.GetSelectField(this.creditsetting.BillTypeIdFieldKey);
+            if (ObjectUtils.IsNullOrEmpty(billTypeField))
             {
-                SelectField sf1 = this.QueryInfo.GetSelectField(this.creditsetting.DateFieldKey);
-                if (!ObjectUtils.IsNullOrEmpty(sf1))
+                SelectField dateField = this.QueryInfo.GetSelectField(this.creditsetting.DateFieldKey);
+                if (!ObjectUtils.IsNullOrEmpty(dateField))
                 {
-                    mainPkFieldFullFieldName = sf1.EntityTable.EntryPkFullFieldName;
+                    mainPkFieldFullFieldName = dateField.EntityTable.EntryPkFullFieldName;
                 }
             }
             else
             {
-                mainPkFieldFullFieldName = sf.EntityTable.EntryPkFullFieldName;
+                mainPkFieldFullFieldName = billTypeField.EntityTable.EntryPkFullFieldName;
             }
             return mainPkFieldFullFieldName;
         }
@@ -159,8 +159,7 @@ namespace Kingdee.K3.SCM.Core.CRE
             // The amount field must be in the query. Otherwise sf is null and reading EntityTable
             // throws, so every credit query depends on that field.
             SelectField sf = this.QueryInfo.GetSelectField(this.creditsetting.AmountFieldKey);
-            string entryPkFullFileName = sf.EntityTable.EntryPkFullFieldName;
-            return entryPkFullFileName;
+            return sf.EntityTable.EntryPkFullFieldName;
         }
         /// <summary>
         /// The condition that drops headers with no entries: it opens the WHERE clause when neither a
