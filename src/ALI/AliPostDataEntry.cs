@@ -139,7 +139,7 @@ namespace Kingdee.K3.SCM.Core.ALI
 
                 // 小数点之后是否存在非零数字
                 int len = qty.Length;
-                int pos = Qty.ToString().IndexOf('.');
+                int pos = qty.IndexOf('.');
                 for (int i = pos + 1; i < len; ++i)
                 {
                     if ('0' != qty[i]) { return true; }
