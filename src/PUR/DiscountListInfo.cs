@@ -736,10 +736,10 @@ namespace Kingdee.K3.SCM.Core.PUR
         {
             // SingleOrDefault throws when two map rows share the same summary key. The comparison
             // is ordinal and case-sensitive.
-            DynamicObject re = this.MapEntity.Where(p => Convert.ToString(p["FVMIConsumeSumFieldKey"]) == vmiConsumeSumFieldKey).SingleOrDefault();
-            if (re != null)
+            DynamicObject mapRow = this.MapEntity.Where(p => Convert.ToString(p["FVMIConsumeSumFieldKey"]) == vmiConsumeSumFieldKey).SingleOrDefault();
+            if (mapRow != null)
             {
-                return Convert.ToString(re["FConsumBillFieldKey"]);
+                return Convert.ToString(mapRow["FConsumBillFieldKey"]);
             }
             return null;
         }
