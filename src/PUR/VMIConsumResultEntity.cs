@@ -56,11 +56,11 @@ namespace Kingdee.K3.SCM.Core.PUR
             // Read-only here. The value only comes from KeyValue["FBusinessType"].
             get
             {
-                object t;
-                KeyValue.TryGetValue("FBusinessType", out t);
-                if (t != null)
+                object storedValue;
+                KeyValue.TryGetValue("FBusinessType", out storedValue);
+                if (storedValue != null)
                 {
-                    return Convert.ToString(t);
+                    return Convert.ToString(storedValue);
                 }
                 return null;
             }
@@ -245,11 +245,11 @@ namespace Kingdee.K3.SCM.Core.PUR
         {
             get
             {
-                object t;
-                KeyValue.TryGetValue("FMtoNo", out t);
-                if (t != null)
+                object storedValue;
+                KeyValue.TryGetValue("FMtoNo", out storedValue);
+                if (storedValue != null)
                 {
-                    return Convert.ToString(t);
+                    return Convert.ToString(storedValue);
                 }
                 return null;
             }
@@ -266,13 +266,13 @@ namespace Kingdee.K3.SCM.Core.PUR
         {
             get
             {
-                object t;
-                KeyValue.TryGetValue("FConsumeOrgId", out t);
+                object storedValue;
+                KeyValue.TryGetValue("FConsumeOrgId", out storedValue);
                 // The key-backed getters return 0, or null for strings, when the key is missing.
                 // Convert throws if a stored value cannot be converted.
-                if (t != null)
+                if (storedValue != null)
                 {
-                    return Convert.ToInt64(t);
+                    return Convert.ToInt64(storedValue);
                 }
                 return 0;
             }
@@ -289,11 +289,11 @@ namespace Kingdee.K3.SCM.Core.PUR
         {
             get
             {
-                object t;
-                KeyValue.TryGetValue("FSUPPLIERID", out t);
-                if (t != null)
+                object storedValue;
+                KeyValue.TryGetValue("FSUPPLIERID", out storedValue);
+                if (storedValue != null)
                 {
-                    return Convert.ToInt64(t);
+                    return Convert.ToInt64(storedValue);
                 }
                 return 0;
             }
@@ -310,11 +310,11 @@ namespace Kingdee.K3.SCM.Core.PUR
         {
             get
             {
-                object t;
-                KeyValue.TryGetValue("FMaterialID", out t);
-                if (t != null)
+                object storedValue;
+                KeyValue.TryGetValue("FMaterialID", out storedValue);
+                if (storedValue != null)
                 {
-                    return Convert.ToInt64(t);
+                    return Convert.ToInt64(storedValue);
                 }
                 return 0;
             }
@@ -331,11 +331,11 @@ namespace Kingdee.K3.SCM.Core.PUR
         {
             get
             {
-                object t;
-                KeyValue.TryGetValue("FBaseUnitQty", out t);
-                if (t != null)
+                object storedValue;
+                KeyValue.TryGetValue("FBaseUnitQty", out storedValue);
+                if (storedValue != null)
                 {
-                    return Convert.ToDecimal(t);
+                    return Convert.ToDecimal(storedValue);
                 }
                 return 0;
             }
@@ -352,11 +352,11 @@ namespace Kingdee.K3.SCM.Core.PUR
         {
             get
             {
-                object t;
-                KeyValue.TryGetValue("FUnitID", out t);
-                if (t != null)
+                object storedValue;
+                KeyValue.TryGetValue("FUnitID", out storedValue);
+                if (storedValue != null)
                 {
-                    return Convert.ToInt64(t);
+                    return Convert.ToInt64(storedValue);
                 }
                 return 0;
             }
@@ -373,11 +373,11 @@ namespace Kingdee.K3.SCM.Core.PUR
         {
             get
             {
-                object t;
-                KeyValue.TryGetValue("FBaseUnitID", out t);
-                if (t != null)
+                object storedValue;
+                KeyValue.TryGetValue("FBaseUnitID", out storedValue);
+                if (storedValue != null)
                 {
-                    return Convert.ToInt64(t);
+                    return Convert.ToInt64(storedValue);
                 }
                 return 0;
             }
@@ -394,11 +394,11 @@ namespace Kingdee.K3.SCM.Core.PUR
         {
             get
             {
-                object t;
-                KeyValue.TryGetValue("FQty", out t);
-                if (t != null)
+                object storedValue;
+                KeyValue.TryGetValue("FQty", out storedValue);
+                if (storedValue != null)
                 {
-                    return Convert.ToDecimal(t);
+                    return Convert.ToDecimal(storedValue);
                 }
                 return 0;
             }
@@ -440,11 +440,11 @@ namespace Kingdee.K3.SCM.Core.PUR
         {
             get
             {
-                object t;
-                KeyValue.TryGetValue("FSrcBillTypeId", out t);
-                if (t != null)
+                object storedValue;
+                KeyValue.TryGetValue("FSrcBillTypeId", out storedValue);
+                if (storedValue != null)
                 {
-                    return Convert.ToString(t);
+                    return Convert.ToString(storedValue);
                 }
                 return null;
             }
@@ -461,11 +461,11 @@ namespace Kingdee.K3.SCM.Core.PUR
         {
             get
             {
-                object t;
-                KeyValue.TryGetValue("FSrcBillNo", out t);
-                if (t != null)
+                object storedValue;
+                KeyValue.TryGetValue("FSrcBillNo", out storedValue);
+                if (storedValue != null)
                 {
-                    return Convert.ToString(t);
+                    return Convert.ToString(storedValue);
                 }
                 return null;
             }
@@ -482,11 +482,11 @@ namespace Kingdee.K3.SCM.Core.PUR
         {
             get
             {
-                object t;
-                KeyValue.TryGetValue("FSrcId", out t);
-                if (t != null)
+                object storedValue;
+                KeyValue.TryGetValue("FSrcId", out storedValue);
+                if (storedValue != null)
                 {
-                    return Convert.ToInt64(t);
+                    return Convert.ToInt64(storedValue);
                 }
                 return 0;
             }
@@ -503,11 +503,11 @@ namespace Kingdee.K3.SCM.Core.PUR
         {
             get
             {
-                object t;
-                KeyValue.TryGetValue("FSrcEntryId", out t);
-                if (t != null)
+                object storedValue;
+                KeyValue.TryGetValue("FSrcEntryId", out storedValue);
+                if (storedValue != null)
                 {
-                    return Convert.ToInt64(t);
+                    return Convert.ToInt64(storedValue);
                 }
 
                 return 0;
@@ -525,11 +525,11 @@ namespace Kingdee.K3.SCM.Core.PUR
         {
             get
             {
-                object t;
-                KeyValue.TryGetValue("FAuxPropId", out t);
-                if (t != null)
+                object storedValue;
+                KeyValue.TryGetValue("FAuxPropId", out storedValue);
+                if (storedValue != null)
                 {
-                    return Convert.ToInt64(t);
+                    return Convert.ToInt64(storedValue);
                 }
                 return 0;
             }
@@ -546,11 +546,11 @@ namespace Kingdee.K3.SCM.Core.PUR
         {
             get
             {
-                object t;
-                KeyValue.TryGetValue("FStockId", out t);
-                if (t != null)
+                object storedValue;
+                KeyValue.TryGetValue("FStockId", out storedValue);
+                if (storedValue != null)
                 {
-                    return Convert.ToInt64(t);
+                    return Convert.ToInt64(storedValue);
                 }
                 return 0;
             }
@@ -567,11 +567,11 @@ namespace Kingdee.K3.SCM.Core.PUR
         {
             get
             {
-                object t;
-                KeyValue.TryGetValue("FStockLocId", out t);
-                if (t != null)
+                object storedValue;
+                KeyValue.TryGetValue("FStockLocId", out storedValue);
+                if (storedValue != null)
                 {
-                    return Convert.ToInt64(t);
+                    return Convert.ToInt64(storedValue);
                 }
                 return 0;
             }
@@ -588,12 +588,12 @@ namespace Kingdee.K3.SCM.Core.PUR
         {
             get
             {
-                object t;
-                KeyValue.TryGetValue("FLot", out t);
+                object storedValue;
+                KeyValue.TryGetValue("FLot", out storedValue);
                 // Lot is read as a numeric id, while Lot_Text holds the lot number as text.
-                if (t != null)
+                if (storedValue != null)
                 {
-                    return Convert.ToInt64(t);
+                    return Convert.ToInt64(storedValue);
                 }
                 return 0;
             }
@@ -610,12 +610,12 @@ namespace Kingdee.K3.SCM.Core.PUR
         {
             get
             { 
-                object t;
-                KeyValue.TryGetValue("FLot_Text", out t);
+                object storedValue;
+                KeyValue.TryGetValue("FLot_Text", out storedValue);
 
-                if (t != null)
+                if (storedValue != null)
                 {
-                    return Convert.ToString(t);
+                    return Convert.ToString(storedValue);
                 }
 
                 return null; 
@@ -633,11 +633,11 @@ namespace Kingdee.K3.SCM.Core.PUR
         {
             get
             {
-                object t;
-                KeyValue.TryGetValue("FStockOrgId", out t);
-                if (t != null)
+                object storedValue;
+                KeyValue.TryGetValue("FStockOrgId", out storedValue);
+                if (storedValue != null)
                 {
-                    return Convert.ToInt64(t);
+                    return Convert.ToInt64(storedValue);
                 }
                 return 0;
             }
@@ -654,12 +654,12 @@ namespace Kingdee.K3.SCM.Core.PUR
         {
             get
             {
-                object t;
-                KeyValue.TryGetValue("FStockStatusId", out t);
+                object storedValue;
+                KeyValue.TryGetValue("FStockStatusId", out storedValue);
 
-                if (t != null)
+                if (storedValue != null)
                 {
-                    return Convert.ToString(t);
+                    return Convert.ToString(storedValue);
                 }
                 return null;
             }
@@ -682,12 +682,12 @@ namespace Kingdee.K3.SCM.Core.PUR
         {
             get
             {
-                object t;
-                KeyValue.TryGetValue("FBomId", out t);
+                object storedValue;
+                KeyValue.TryGetValue("FBomId", out storedValue);
 
-                if (t != null)
+                if (storedValue != null)
                 {
-                    return Convert.ToInt64(t);
+                    return Convert.ToInt64(storedValue);
                 }
                 return 0;
             }
